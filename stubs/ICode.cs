@@ -36,6 +36,8 @@ namespace ICode
 
         public void AddListener(Action<object> listener) { mListeners.Add(listener); }
 
+        public void RemoveListener(Action<object> listener) { mListeners.Remove(listener); }
+
         public void Invoke(object value) { foreach (Action<object> listener in mListeners.ToArray()) listener(value); }
     }
 

@@ -31,6 +31,10 @@ namespace ICode.Actions.Variable
 
         public override void OnEnter()
         {
+            if (this.mVaraible != null)
+            {
+                this.mVaraible.onVariableChange.RemoveListener(this.DoSync);
+            }
             ICodeBehaviour i = FsmUtility.GetBehaviour(this.gameObject.Value, this.group.Value);
             // With no matching behaviour or no variable of that name, nothing is linked and the
             // action still finishes.
@@ -40,7 +44,7 @@ namespace ICode.Actions.Variable
                 if (this.mVaraible != null)
                 {
                     // The listener outlives this action, so store keeps receiving every later
-                    // change of the target variable even after Finish.
+                    // change of the target variable even after Finish, until the next entry.
                     this.mVaraible.onVariableChange.AddListener(this.DoSync);
                 }
             }
