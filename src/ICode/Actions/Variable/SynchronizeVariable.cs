@@ -22,7 +22,7 @@ namespace ICode.Actions.Variable
         [ParameterType]
         public FsmVariable store;
 
-        private FsmVariable mVaraible;
+        private FsmVariable mVariable;
 
         public SynchronizeVariable()
             : base()
@@ -31,21 +31,21 @@ namespace ICode.Actions.Variable
 
         public override void OnEnter()
         {
-            if (this.mVaraible != null)
+            if (this.mVariable != null)
             {
-                this.mVaraible.onVariableChange.RemoveListener(this.DoSync);
+                this.mVariable.onVariableChange.RemoveListener(this.DoSync);
             }
             ICodeBehaviour i = FsmUtility.GetBehaviour(this.gameObject.Value, this.group.Value);
             // With no matching behaviour or no variable of that name, nothing is linked and the
             // action still finishes.
             if (i != null)
             {
-                this.mVaraible = i.stateMachine.GetVariable(this.variable.Value);
-                if (this.mVaraible != null)
+                this.mVariable = i.stateMachine.GetVariable(this.variable.Value);
+                if (this.mVariable != null)
                 {
                     // The listener outlives this action, so store keeps receiving every later
                     // change of the target variable even after Finish, until the next entry.
-                    this.mVaraible.onVariableChange.AddListener(this.DoSync);
+                    this.mVariable.onVariableChange.AddListener(this.DoSync);
                 }
             }
             this.Finish();
