@@ -35,12 +35,12 @@ namespace ICode.Actions.Variable
             {
                 this.mVariable.onVariableChange.RemoveListener(this.DoSync);
             }
-            ICodeBehaviour i = FsmUtility.GetBehaviour(this.gameObject.Value, this.group.Value);
+            ICodeBehaviour behaviour = FsmUtility.GetBehaviour(this.gameObject.Value, this.group.Value);
             // With no matching behaviour or no variable of that name, nothing is linked and the
             // action still finishes.
-            if (i != null)
+            if (behaviour != null)
             {
-                this.mVariable = i.stateMachine.GetVariable(this.variable.Value);
+                this.mVariable = behaviour.stateMachine.GetVariable(this.variable.Value);
                 if (this.mVariable != null)
                 {
                     // The listener outlives this action, so store keeps receiving every later
